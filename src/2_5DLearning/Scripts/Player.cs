@@ -13,7 +13,7 @@ namespace IXMENIX
 
         public int multiplier;
 
-        public Word[] previousWord;
+        public Word[] previousWord = new Word[3];
 
         int wordCount = 0;
 
