@@ -60,16 +60,16 @@ public class BattleTests
 
         List<MonoBehaviour> seen = new List<MonoBehaviour>();
         List<TextMeshProUGUI> texts = new List<TextMeshProUGUI>();
-        while (!Showing("Asher walks off"))
+        PlayUntil(() =>
         {
             MonoBehaviour shown = Program.Clickables()[0];
-            if (seen.LastOrDefault() != shown)
+            if (seen.LastOrDefault() != shown && !Showing("Asher walks off"))
             {
                 seen.Add(shown);
                 texts.Add(Program.TextOf(shown));
             }
-            Step();
-        }
+            return Showing("Asher walks off");
+        });
 
         Assert.Equal(16, seen.Count);
         for (int i = 0; i < 16; i++)
