@@ -119,7 +119,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
-        internal bool activeSelf = true;
+        public bool activeSelf { get; internal set; } = true;
         internal bool destroyed;
 
         public Transform transform { get; private set; }

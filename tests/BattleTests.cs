@@ -166,7 +166,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void TheFinalScoreAddsTheFirstBlanksPicksTwiceForNoRhymeGroup()
+    public void TheFinalScoreAddsEveryPickTwiceForNoRhymeGroup()
     {
         Program.Load(1);
         float expected = 0;
@@ -179,9 +179,9 @@ public class BattleTests
             {
                 opened = clicked.name;
             }
-            if (clicked.GetComponent<WordSelection>() != null && opened == "Blank 1")
+            if (clicked.GetComponent<WordSelection>() != null)
             {
-                Word pick = GM.GetLastWord1();
+                Word pick = opened == "Blank 1" ? GM.GetLastWord1() : GM.GetLastWord2();
                 Assert.Equal(clicked.text, pick.wordName);
                 expected += pick.rhymeGroup == -1 ? 2 * pick.rawDamage : pick.rawDamage;
             }

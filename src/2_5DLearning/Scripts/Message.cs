@@ -170,6 +170,16 @@ namespace IXMENIX
                     GM.points += w1.rawDamage;
                 }
             }
+
+            if (w2 != null && blank2.gameObject.activeSelf)
+            {
+                GM.points += w2.rawDamage;
+
+                if (w2.rhymeGroup == -1) // SCHMOOE
+                {
+                    GM.points += w2.rawDamage;
+                }
+            }
         }
 
         static void EmptyFunction()
