@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs, played through the example host's scenes as a player would.
+// The game, played through the example host's scenes as a player would.
 public class BattleTests
 {
     static readonly Vector3 playerHome = new Vector3(500, 600, 0);
